@@ -162,6 +162,14 @@ namespace ConceptComTimeSurvey
 	[ComVisible(false)]
 	public delegate void __cptTimeSurveyQty_ChangeRilRightEventHandler();
 
+	[ComEventInterface(typeof(__cptTimeSurveyQty), typeof(__cptTimeSurveyQty_EventProvider))]
+	[TypeLibType(TypeLibTypeFlags.FHidden)]
+	[ComVisible(false)]
+	public interface __cptTimeSurveyQty_Event
+	{
+		event __cptTimeSurveyQty_ChangeRilRightEventHandler ChangeRilRight;
+	}
+
 	[TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
 	[Guid("27DA00E5-396B-4B69-89D5-FB627229E783")]
 	[ComImport()]
@@ -319,5 +327,37 @@ namespace ConceptComTimeSurvey
 	{
 		[DispId(1610809354)]
 		void RestoreOriginal();
+	}
+
+	[Guid("2EB26950-E1A5-4851-9947-056190FCA4DE")]
+	[ComImport()]
+	public interface cptTimeSurveyErrs : _cptTimeSurveyErrs
+	{
+	}
+
+	[Guid("BB2B14CC-D86A-4AFC-9033-D89D00A09FCE")]
+	[ComImport()]
+	public interface cptTimeSurveyObj : _cptTimeSurveyObj
+	{
+	}
+
+	[Guid("E6F560D2-AF14-4AB6-844B-B32446C2E6DC")]
+	[ComImport()]
+	public interface cptTimeSurveyDets : _cptTimeSurveyDets
+	{
+	}
+
+	public enum xn_eTimeSurveyProductionSheets
+	{
+	}
+
+	public enum xn_eWriteAndCheckRollBacks
+	{
+		eRollBackOnError
+	}
+
+	public enum xn_eTimeSurveyModes
+	{
+		eSurveyModeProduction
 	}
 }

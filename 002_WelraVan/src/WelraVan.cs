@@ -110,4 +110,7 @@ namespace WelraVan {
         [return: MarshalAs(UnmanagedType.BStr)]
         string xnMD5([In(), Out(), MarshalAs(UnmanagedType.BStr)] ref string sValue);
     }
+
+    public enum xn_eSystemMetrics {
+    }
 }
