@@ -30,7 +30,7 @@ namespace Stubs
 		/// </summary>
 		public void ChangeRilRight()
 		{
-			foreach (object sink in new List<object>(m_ConnectionPoint.m_Sinks.Values))
+			foreach (object sink in m_ConnectionPoint.m_Sinks.Values)
 			{
 				((__cptTimeSurveyQty) sink).ChangeRilRight();
 			}
