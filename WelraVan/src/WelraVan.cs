@@ -13,7 +13,7 @@ namespace WelraVan {
     /// </summary>
     [ComImport()]
     [Guid("3C0D48FB-D946-4722-9420-DE0ABCDF189F")]
-    [TypeLibType(((short)(4304)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _xnGuiXP {
 
         [MethodImpl(MethodImplOptions.InternalCall)]
@@ -98,7 +98,7 @@ namespace WelraVan {
 
     [ComImport()]
     [Guid("AF27DA4B-6496-4867-AA90-CBC72E28C84B")]
-    [TypeLibType(((short)(4304)))]
+    [TypeLibType(TypeLibTypeFlags.FDispatchable | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDual | TypeLibTypeFlags.FHidden)]
     public interface _xnMD5 {
 
         /// <summary>
