@@ -2,9 +2,6 @@ namespace WelraVan {
     using System;
     using System.Runtime.CompilerServices;
     using System.Runtime.InteropServices;
-    using System.Runtime.Versioning;
-    using System.Windows.Forms;
-    using System.Xml.Serialization;
 
     /// <summary>
     /// Members are declared in type-library order and each DispId must match the component's,
