@@ -44,10 +44,9 @@ namespace ConceptComTimeSurvey
 		private void Init()
 		{
 			IConnectionPoint pCP = null;
-			// The bytes form the IID of __cptTimeSurveyQty (FEA7575B-2AA3-4829-8008-8BD14468D6BE)
-			// in Guid byte order, so the container returns the connection point for the
+			// The IID of __cptTimeSurveyQty, so the container returns the connection point for the
 			// ChangeRilRight event interface.
-			Guid g = new Guid(new byte[] { 91, 87, 167, 254, 163, 42, 41, 72, 128, 8, 139, 209, 68, 104, 214, 190 });
+			Guid g = typeof(__cptTimeSurveyQty).GUID;
 			this.m_ConnectionPointContainer.FindConnectionPoint(ref g, out pCP);
 			this.m_ConnectionPoint = pCP;
 			m_aEventSinkHelpers = new ArrayList();
