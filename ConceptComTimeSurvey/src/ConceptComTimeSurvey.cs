@@ -18,7 +18,7 @@ namespace ConceptComTimeSurvey
 		{
 			// The delegate is set only after Advise returns, so an event arriving in between finds
 			// null and is dropped.
-			if ((m_ChangeRilRightDelegate != null))
+			if (m_ChangeRilRightDelegate != null)
 			{
 				m_ChangeRilRightDelegate();
 			}
@@ -59,7 +59,7 @@ namespace ConceptComTimeSurvey
 			Monitor.Enter(this);
 			try
 			{
-				if ((this.m_ConnectionPoint == null))
+				if (this.m_ConnectionPoint == null)
 				{
 					this.Init();
 				}
@@ -89,12 +89,12 @@ namespace ConceptComTimeSurvey
 			{
 				// The list is null before the first subscription and after the last removal, so
 				// unsubscribing then does nothing.
-				if ((m_aEventSinkHelpers != null))
+				if (m_aEventSinkHelpers != null)
 				{
 					int count = this.m_aEventSinkHelpers.Count;
-					if ((0 < count))
+					if (0 < count)
 					{
-						for (int i = 0; (i < count); i++)
+						for (int i = 0; i < count; i++)
 						{
 							__cptTimeSurveyQty_SinkHelper sinkHelper = (__cptTimeSurveyQty_SinkHelper) this.m_aEventSinkHelpers[i];
 							// Only the first matching sink is removed; if the same delegate was

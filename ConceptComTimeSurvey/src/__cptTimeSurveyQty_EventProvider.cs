@@ -24,7 +24,7 @@ namespace ConceptComTimeSurvey
 			Monitor.Enter(this);
 			try
 			{
-				if ((this.m_ConnectionPoint != null))
+				if (this.m_ConnectionPoint != null)
 				{
 					foreach (__cptTimeSurveyQty_SinkHelper sinkHelper in this.m_aEventSinkHelpers)
 					{
